@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class WaterBlob : MonoBehaviour
+{
+    public GameObject WaterBlobs;
+    public float LifeTime;
+    
+    void OnCollisionEnter2D(Collision2D col)
+    {
+        if (WaterBlobs != null)
+        {
+            // Only impacts faster than 3 units per second spawn the splash prefab.
+            if (rigidbody2D.velocity.magnitude > 3)
+            {
+                Instantiate(WaterBlobs, transform.position, transform.rotation);
+            }
+        }
+
+    }
+
+
+}
