@@ -139,6 +139,7 @@ public class EditorController : MonoBehaviour
 
 				// Every editor session reopens temp.lvl, so the work left by a test play or a
 				// background change comes back.
+				if (System.IO.File.Exists(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/KingLevels/temp.lvl"))
 				GetComponent<LevelLoad>().LoadLevel(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/KingLevels/temp.lvl");
 
 				if (LoadedLevelName == null)

@@ -14,6 +14,7 @@ public class UndoController : MonoBehaviour {
 
 	public static void Init(string target){
 		_snapshotTarget = target;
+		_snapshotsList = new List<GameObject>();
 		_snapshots = new GameObject(_snapshotTarget + "_Snapshots");
 	}
 
