@@ -42,6 +42,7 @@ public static class Example
 				return string.Empty;
 			case "drag":
 				Host.MoveMouse(F(w[1]), F(w[2]));
+				Host.Frames(1);
 				Host.SetButton(button, true);
 				Host.Frames(1);
 				for (int i = 1; i <= 10; i++)
