@@ -58,8 +58,12 @@ public static class Prefabs
 
 	static void Environment()
 	{
-		Add<DistanceJoint2D>(Piece(Env, "HookCrate", "Environment", 0.5f, 0.5f, false, true));
-		Add<DistanceJoint2D>(Piece(Env, "Backet", "Environment", 0.5f, 0.5f, false, true));
+		foreach (string n in new[] { "HookCrate", "Backet" })
+		{
+			GameObject crate = Piece(Env, n, "Environment", 0.5f, 0.5f);
+			Add<Rigidbody2D>(crate);
+			Add<DistanceJoint2D>(crate);
+		}
 		Piece(Env, "SandBacket", "Environment", 0.5f, 0.5f, true, true).AddComponent<SandBacket>();
 		GameObject swing = Piece(Env, "Swing", "EnvironmentC", 1, 1);
 		GameObject seat = Sprite("Swing", swing, 0, -1);
