@@ -81,7 +81,7 @@ public static class Prefabs
 		Piece(Env, "Ramp02", "EnvironmentC", 1, 1, true).AddComponent<Ramp02>();
 		GameObject elevator = Piece(Env, "Elevator", "EnvironmentC");
 		Add<Animator>(elevator);
-		GameObject lift = Sprite("Platform", elevator);
+		GameObject lift = Sprite("Platform", elevator, 0, -0.6f);
 		Box(lift, 1, 0.2f);
 		Add<Elevator>(elevator, e => { e.Height = 1.5f; e.ColliderPlatform = lift; });
 		RopeCrate();
