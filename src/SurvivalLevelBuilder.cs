@@ -128,11 +128,12 @@ public class SurvivalLevelBuilder : MonoBehaviour {
 
                     // The bottom row cannot climb down because there is no row beneath it.
                     if (i < 4) {
-                        // 80% floor, then half of the rest (10%) climb down and 10% raise a wall.
+                        // 80% floor, then half of the rest (10%) climb down and 10% raise a wall; the
+                        // top row has no row above to rise to, so there it always climbs down.
                         if (Random.Range(0, 100) < 80) {
                             output[i] = "floor";
                         }
-                        else if (Random.Range(0, 100) < 50) {
+                        else if (Random.Range(0, 100) < 50 || i == 0) {
                             output[i] = "climbdown";
                         }
                         else {
