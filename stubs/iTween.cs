@@ -57,7 +57,7 @@ public class iTween : MonoBehaviour
 
 	static List<iTween> Tweens(GameObject target) { return target.components.OfType<iTween>().ToList(); }
 
-	// A new tween of the same kind replaces the running one, as the library does.
+	// A new tween of the same kind replaces the running one.
 	static void Add(GameObject target, Hashtable args, bool rotate, bool local, Vector3 from, Vector3 to)
 	{
 		foreach (iTween old in Tweens(target)) if (old.rotate == rotate) Destroy(old);

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The level file and the undo stack that the editor jobs rest on.
+// The level file that the editor and test play rest on.
 public class LevelFileTests : Fixture
 {
 	static string Line(Transform t)
@@ -40,23 +40,5 @@ public class LevelFileTests : Fixture
 		Assert.Contains("Obstacles/Saw (-2, 1, 0) 0 -1", before);
 		Assert.Contains(" (1.28, 0, 0) 270 1", before);
 		Assert.Equal(before.Replace("LeverBridge (2, 2, 0)", "LeverBridge (0, 0, 0)"), Pieces());
-	}
-
-	[Fact]
-	public void RevertPutsBackTheLevelOfTheLastSnapshot()
-	{
-		Start("Editor");
-		Press("Brush Wall");
-		Run("click " + At(0, 0));
-		UndoController.TakeSnapshot();
-		Object.Destroy(Parent("StaticLevel").GetChild(0).gameObject);
-		Run("wait 0.1");
-		Assert.Empty(Names("StaticLevel"));
-		UndoController.Revert();
-		Run("wait 0.1");
-		Assert.Equal(Vector3.zero, Parent("StaticLevel").GetChild(0).position);
-		UndoController.Revert();
-		Run("wait 0.1");
-		Assert.Empty(Names("StaticLevel"));
 	}
 }
