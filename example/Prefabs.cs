@@ -45,7 +45,10 @@ public static class Prefabs
 		return go;
 	}
 
-	static GameObject Blank() { return Asset("Particles/Blob", Obj("Blob")); }
+	static GameObject _blob;
+
+	// One blank particle prefab serves every piece that spawns one.
+	static GameObject Blank() { return _blob ?? (_blob = Asset("Particles/Blob", Obj("Blob"))); }
 
 	static GameObject Piece(string folder, string name, string tag, float w = 1, float h = 1, bool trigger = false, bool body = false)
 	{

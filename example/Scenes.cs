@@ -25,11 +25,10 @@ public static class Scenes
 		Host.RegisterScene("SurvivalMode", () => { Rig(); Add<SM_Init>(Obj("SM_Init"), s => { s.Background = 1; s.StartPart = (GameObject)Resources.Load("SurvivalMode/1/Part1"); }); });
 	}
 
-	static GameObject Level()
+	static void Level()
 	{
 		GameObject level = Obj("Level");
 		foreach (string n in new[] { "StaticLevel", "Environment", "Obstacles", "Triggers", "Decorations", "SpecialItems" }) Obj(n, level);
-		return level;
 	}
 
 	static GUIText Text(string name, string text = "")
