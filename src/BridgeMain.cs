@@ -27,6 +27,6 @@ public class BridgeMain : MonoBehaviour {
 
 	void Start()
 	{
-		ApplySettings();
+		if (Application.loadedLevelName != "Editor") ApplySettings();
 	}
 }

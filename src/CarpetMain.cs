@@ -22,6 +22,6 @@ public class CarpetMain : MonoBehaviour {
 	void Start()
 	{
 		if (Application.loadedLevelName != "Editor") Destroy(Destination.GetComponent<SpriteRenderer>());
-		ApplySettings();
+		if (Application.loadedLevelName != "Editor") ApplySettings();
 	}
 }

@@ -140,7 +140,7 @@ public class EditorController : MonoBehaviour
 				// Every editor session reopens temp.lvl, so the work left by a test play or a
 				// background change comes back.
 				if (System.IO.File.Exists(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/KingLevels/temp.lvl"))
-				GetComponent<LevelLoad>().LoadLevel(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/KingLevels/temp.lvl");
+					GetComponent<LevelLoad>().LoadLevel(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/KingLevels/temp.lvl");
 
 				if (LoadedLevelName == null)
 					LoadedLevelName = "temp.lvl";
@@ -337,6 +337,7 @@ public class EditorController : MonoBehaviour
 					_spawnedObject = Instantiate (Resources.Load ("Prefabs/TriggerSystems/" + BrushSelected), _spawnPosition, transform.rotation) as GameObject;
 					_spawnedObject.name = BrushSelected;
 					_spawnedObject.transform.parent = TriggersParent;
+					_spawnedObject.SendMessage("ApplySettings");
 						// Trigger systems with parts that move on their own get a line renderer,
 						// and EditorTriggerObject goes onto each part with Parent pointing back to
 						// the root object.

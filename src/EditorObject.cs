@@ -125,9 +125,7 @@ public class EditorObject : MonoBehaviour
 
 		void OnMouseDown ()
 		{
-		// && binds tighter than ||, so Rotate takes a snapshot here on any piece, while Move does
-		// so only on the three tagged groups.
-		if (EditorController.ToolSelected == "Rotate" || EditorController.ToolSelected == "Move" && (gameObject.tag == "Environment" || gameObject.tag == "Obstacles" || gameObject.tag == "EnvironmentC")) {
+		if ((EditorController.ToolSelected == "Rotate" || EditorController.ToolSelected == "Move") && (gameObject.tag == "Environment" || gameObject.tag == "Obstacles" || gameObject.tag == "EnvironmentC")) {
 						UndoController.TakeSnapshot ();
 				}
 				

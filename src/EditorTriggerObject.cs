@@ -37,6 +37,7 @@ public class EditorTriggerObject : MonoBehaviour
 		// The offset from the cursor is kept so a drag moves the part without snapping its centre
 		// onto the cursor.
 		dPos = transform.position - _camera.camera.ScreenToWorldPoint(Input.mousePosition);
+		if (EditorController.ToolSelected == "Move" || EditorController.ToolSelected == "Eraser" || EditorController.ToolSelected == "Mirror" || EditorController.ToolSelected == "Rotate") UndoController.TakeSnapshot();
 		
 		if (EditorController.ToolSelected == "Move") 
 		{

@@ -26,6 +26,6 @@ public class PlatformMain : MonoBehaviour {
 	void Start()
 	{
 		if (Application.loadedLevelName != "Editor") Destroy(Destination.GetComponent<SpriteRenderer>());
-		ApplySettings();
+		if (Application.loadedLevelName != "Editor") ApplySettings();
 	}
 }

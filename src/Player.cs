@@ -83,6 +83,7 @@ public class Player : MonoBehaviour {
             LevelController.IsPlaying = false;
             rigidbody2D.isKinematic = true;
             Crowd.Stopped = true;
+            GameObject.Find("Camera").GetComponent<GameCamera>().velocity = Vector3.zero;
 
             iTween.MoveBy(gameObject, iTween.Hash("x", 8f, "easeType", "linear", "speed", Speed));
             Destroy(GetComponent<Rigidbody2D>());

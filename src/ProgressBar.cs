@@ -31,6 +31,7 @@ public class ProgressBar : MonoBehaviour {
 
     private void Update() {
         // The door is looked up every frame, so its position may change during play.
+        if (GameObject.Find("FinishDoor") == null) return;
         _endLvl = GameObject.Find("FinishDoor").transform.position.x;
         _tPos = Target.transform.position.x - dPos;
         // With the door 100 units from the start and Distance 615, being 50 units in gives 307.5.

@@ -19,6 +19,6 @@ public class RCMain : MonoBehaviour {
 	void Start()
 	{
 		if (Application.loadedLevelName != "Editor") Destroy(Destination.GetComponent<SpriteRenderer>());
-		ApplySettings();
+		if (Application.loadedLevelName != "Editor") ApplySettings();
 	}
 }

@@ -20,6 +20,6 @@ public class SPlatformMain : MonoBehaviour {
 	void Start()
 	{
 		if (Application.loadedLevelName != "Editor") Destroy(Destination.GetComponent<SpriteRenderer>());
-		ApplySettings();
+		if (Application.loadedLevelName != "Editor") ApplySettings();
 	}
 }

@@ -9,7 +9,7 @@ public class Spikes : MonoBehaviour {
 
 	void Start () {
 		Mechanism.speed = 0;
-		_player = GameObject.Find("Player").transform;
+		if (Application.loadedLevelName != "Editor") _player = GameObject.Find("Player").transform;
 	}	
 
 	/// <summary>
@@ -29,7 +29,7 @@ public class Spikes : MonoBehaviour {
 	}
 
 	void Update () {
-		if (!_activated)
+		if (!_activated && Application.loadedLevelName != "Editor")
 		{
 			// Triggers once when the spikes are less than 10 units ahead of the player; a player
 			// past them also triggers it.

@@ -12,6 +12,7 @@ public class StopCamera : MonoBehaviour {
     }
 
     private void OnBecameVisible() {
+        if (Application.loadedLevelName == "Editor") return;
         GameCamera cc = GameObject.Find("Camera").GetComponent<GameCamera>();
         cc.target = transform;
         cc.dampTime = 2f;

@@ -152,8 +152,6 @@ public class SurvivalLevelBuilder : MonoBehaviour {
                     break;
 
                 case "floor-wall":
-                    // A floor-wall at the top row leaves the column unset, since there is no row
-                    // above to climb to.
                     if (i != 0) {
                         for (int j = i + 1; j < 5; j++) {
                             output[j] = "wall";

@@ -8,23 +8,23 @@ public class Tar : MonoBehaviour {
 
 	void Start()
 	{
-		_player = GameObject.Find("Player").GetComponent<Player>();
+		if (Application.loadedLevelName != "Editor") _player = GameObject.Find("Player").GetComponent<Player>();
 	}
 
 	/// <summary>
-	/// LateUpdate overrides the player's SpeedFactor every frame, so each Tar instance resets it to
-	/// 1 when not slowing.
+	/// LateUpdate holds the player's SpeedFactor at 0.5 while slowing; ReturnSpeed sets it back to
+	/// 1, so a Tar the king is not in leaves it alone.
 	/// </summary>
 	void LateUpdate()
 	{
 		if (_slowing) _player.SpeedFactor = 0.5f;
-		else _player.SpeedFactor = 1;
 	}
 
 	IEnumerator ReturnSpeed()
 	{
 		yield return new WaitForSeconds(.05f);
 		_slowing = false;
+		_player.SpeedFactor = 1;
 	}
 
 	/// <summary>

@@ -113,6 +113,26 @@ public class EditorTests : Fixture
 	}
 
 	[Fact]
+	public void UndoTakesOneSnapshotAnEditAndPutsLinkedPartsBackWhereTheyStood()
+	{
+		Start("Editor");
+		Press("Brush Wall");
+		Run("click " + At(0, 0), "click " + At(1.28f, 0));
+		Press("TriggerBrush LeverBridge");
+		Run("click " + At(-3, 1), "key M", "drag " + At(-4.5f, 1) + " " + At(-4.5f, 2), "key Z");
+		Assert.Equal(new Vector3(-4.5f, 1, 0), Find("Lever").transform.position);
+		Assert.Equal(2, Names("StaticLevel").Length);
+		Run("drag " + At(-4.5f, 1) + " " + At(-4.5f, 2));
+		Press("Brush Wall");
+		Run("click " + At(2.56f, 0), "key Z", "wait 0.1");
+		Assert.Equal("(-4.5, 2)", ((Vector2)Find("Lever").transform.position).ToString());
+		Run("key D", "click " + At(1.28f, 0), "key R", "click " + At(0, 0), "key Z");
+		Assert.Equal(0, Parent("StaticLevel").GetChild(0).eulerAngles.z);
+		Run("key Z");
+		Assert.Equal(2, Names("StaticLevel").Length);
+	}
+
+	[Fact]
 	public void SaveDialogWritesTheNamedLevelAndRefusesAnEmptyName()
 	{
 		Start("Editor");

@@ -84,7 +84,7 @@ public class PieceTests : Fixture
 	[Fact]
 	public void PassivePiecesReactToTheKingAndToEachOther()
 	{
-		Play("[T]PlatformHook|0,0|0|1:-2,4|0,3|0,5", "[E]HookCrate|-2,4|0|1", "[O]Tar|2,0.7|0|1", "[E]Stack|5,0.5|0|1",
+		Play("[T]PlatformHook|0,0|0|1:-2,4|0,3|0,5", "[E]HookCrate|-2,4|0|1", "[O]Tar|2,0.7|0|1", "[O]Tar|40,0.7|0|1", "[E]Stack|5,0.5|0|1",
 			"[E]SandBacket|6,4|0|1", "[O]Fire|6,4|0|1", "[E]Swing|8,3|0|1", "[O]Spikes|9,-2|0|1");
 		Transform platform = Piece("Triggers", "PlatformHook").FindChild("Platform"), seat = Piece("Environment", "Swing").FindChild("Swing");
 		Run("wait 1");

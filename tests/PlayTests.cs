@@ -104,6 +104,32 @@ public class PlayTests : Fixture
 		Run("wait 1");
 		Assert.NotNull(Find("Win(Clone)"));
 		Assert.True(King.position.x > x + 1);
+		float layer = Find("Parallax").transform.position.x;
+		Run("wait 1");
+		Assert.Equal(layer, Find("Parallax").transform.position.x);
+	}
+
+	[Fact]
+	public void ScriptsThatLookForThePlayRigStayQuietInTheEditorAndWithoutADoor()
+	{
+		TextWriter stderr = System.Console.Error;
+		var errors = new StringWriter();
+		System.Console.SetError(errors);
+		try
+		{
+			Start("Editor");
+			Press("Arrow");
+			foreach (string piece in new[] { "ObstacleBrush Tar", "ObstacleBrush Spikes", "SpecialItemBrush FinishDoor" })
+			{
+				Press(piece);
+				Run("click " + At(2, 0));
+			}
+			Run("wait 0.2");
+			Play("[S]Floor_1|0,-0.64|0|1");
+			Run("wait 0.2");
+		}
+		finally { System.Console.SetError(stderr); }
+		Assert.Equal(string.Empty, errors.ToString());
 	}
 
 	[Fact]
