@@ -116,12 +116,13 @@ public static class Prefabs
 	{
 		GameObject saw = Sprite("Saw", null, 0, 0, "Obstacles");
 		Box(saw, 1, 1.5f);
-		GameObject blade = Sprite("Saw", saw);
+		GameObject handle = Sprite("Handle", saw, 0, 1.2f);
+		Box(handle, 0.4f, 0.4f);
+		// The slider joint holds the blade to the handle; here the blade hangs under the handle.
+		GameObject blade = Sprite("Saw", handle, 0, -1.2f);
 		Add<CircleCollider2D>(blade, c => c.isTrigger = true);
 		Add<Rigidbody2D>(blade);
 		Add<Saw>(blade, s => { s.RotationSpeed = 360; s.Main = saw.transform; s.Joint2D = Add<SliderJoint2D>(blade); });
-		GameObject handle = Sprite("Handle", saw, 0, 1.2f);
-		Box(handle, 0.4f, 0.4f);
 		Add<SawMove>(handle, m => { m.Saw = blade.transform; m.Ymin = 0.5f; m.Ymax = 2; });
 		Asset(Obst + "Saw", saw);
 
@@ -160,6 +161,8 @@ public static class Prefabs
 		GameObject nozzle = Obj("Pump", pump, 1);
 		Add<TrailWater>(nozzle, t => { t.ParticleName = "WaterParticle"; t.UseCollider = true; t.ColliderRadius = 0.1f; t.EmissionRate = 10; t.LifeTime = 3; });
 		Add<WaterPump>(pump, p => { p.Pump = nozzle; p.Power = 20; });
+		// TrailWater makes its particles at run time; no prefab has their name, so a saved one loads as nothing.
+		Asset(Env + "WaterParticle", null);
 	}
 
 	static void Knight()
@@ -199,7 +202,7 @@ public static class Prefabs
 		GameObject hookRoot = Obj("PlatformHook");
 		GameObject hook = Part(hookRoot, "Hook", 0, 2, 0.4f, 0.4f), platform = Part(hookRoot, "Platform", 2, 0, 1.5f);
 		hook.GetComponent<BoxCollider2D>().isTrigger = true;
-		GameObject dest = Sprite("Destination", hookRoot, 2, 2), rope = Sprite("Rope", hookRoot, 0, 3);
+		GameObject dest = Part(hookRoot, "Destination", 2, 2, 0.5f, 0.5f), rope = Sprite("Rope", hookRoot, 0, 3);
 		Add<PlatformHook>(hook, h => { h.Platform = platform.transform; h.Destination = dest.transform; h.Rope = rope; });
 		Add<PlatformMain>(hookRoot, m => { m.Hook = hook; m.Platform = platform; m.Destination = dest; m.HPos = new Vector3(0, 2); m.PPos = new Vector3(2, 0); m.DPos = new Vector3(2, 2); });
 		Asset(Trig + "PlatformHook", hookRoot);
@@ -212,7 +215,7 @@ public static class Prefabs
 	static void Mover(string name, string part, Action<GameObject, GameObject, GameObject> wire)
 	{
 		GameObject root = Obj(name);
-		GameObject p = Part(root, part, 0, 0, 1.5f), d = Sprite("Destination", root, 3, name == "Carpet" ? 1 : 0);
+		GameObject p = Part(root, part, 0, 0, 1.5f), d = Part(root, "Destination", 3, name == "Carpet" ? 1 : 0, 0.5f, 0.5f);
 		wire(root, p, d);
 		Asset(Trig + name, root);
 	}

@@ -36,7 +36,6 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public bool enabled = true;
 		public string sortingLayerName = "Default";
 		public int sortingOrder;
 		Material _material;
@@ -73,11 +72,7 @@ namespace UnityEngine
 
 	public class GUIText : Behaviour { public string text = string.Empty; }
 
-	public class GUITexture : Behaviour
-	{
-		public Texture texture;
-		public Rect pixelInset;
-	}
+	public class GUITexture : Behaviour { public Rect pixelInset; }
 
 	public class Animator : Behaviour
 	{

@@ -65,7 +65,13 @@ namespace UnityEngine
 		static void Print(StringBuilder sb, GameObject o, int depth)
 		{
 			GUIText text = o.GetComponent<GUIText>();
+			GUITexture texture = o.GetComponent<GUITexture>();
+			SpriteRenderer sprite = o.GetComponent<SpriteRenderer>();
+			string angle = o.transform.eulerAngles.z.ToString("0.#");
 			sb.Append(new string(' ', depth * 2)).Append(o.name).Append(' ').Append(o.transform.position);
+			if (angle != "0" && angle != "360") sb.Append(" z ").Append(angle);
+			if (texture != null) sb.AppendFormat(" inset {0:0.#} {1:0.#}", texture.pixelInset.x, texture.pixelInset.width);
+			if (sprite != null && sprite.sprite != null && sprite.sprite.name != o.name) sb.Append(" sprite ").Append(sprite.sprite.name);
 			if (text != null) sb.Append(" \"").Append(text.text).Append('"');
 			sb.AppendLine();
 			List<Transform> children = o.transform.children.Where(c => c.gameObject.activeSelf).ToList();

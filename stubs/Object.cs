@@ -79,7 +79,6 @@ namespace UnityEngine
 		internal bool seen;
 
 		public GameObject(string name) : this(name, new Transform()) { }
-		public GameObject() : this("New Game Object") { }
 		internal GameObject(string name, Transform t)
 		{
 			this.name = name;
@@ -111,7 +110,6 @@ namespace UnityEngine
 
 		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
 		public static GameObject Find(string name)
 		{
@@ -126,7 +124,6 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public void SendMessage(string message) { gameObject.SendMessage(message); }
 		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }

@@ -13,7 +13,8 @@ namespace UnityEngine
 		public bool isKinematic;
 		public float mass = 1f;
 		public float gravityScale = 1f;
-		public void AddForce(Vector2 force) { velocity += force / mass * Time.fixedDeltaTime; }
+		internal Vector2 force;
+		public void AddForce(Vector2 force) { this.force += force; }
 	}
 
 	public class Collider2D : Behaviour
@@ -64,11 +65,9 @@ namespace UnityEngine
 	{
 		public Collider2D collider { get; internal set; }
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody2D rigidbody { get { return collider.Body(); } }
 	}
 
-	public class Joint2D : Behaviour { public Rigidbody2D connectedBody; }
+	public class Joint2D : Behaviour { }
 	public class SliderJoint2D : Joint2D { }
 	public class HingeJoint2D : Joint2D { }
 	public class DistanceJoint2D : Joint2D { }
@@ -94,7 +93,10 @@ namespace UnityEngine
 		{
 			foreach (Rigidbody2D b in Scene.Live().SelectMany(o => o.components.OfType<Rigidbody2D>()).ToList())
 			{
-				if (b.destroyed || b.isKinematic) continue;
+				if (b.destroyed) continue;
+				b.velocity += b.force / b.mass * dt;
+				b.force = Vector2.zero;
+				if (b.isKinematic) continue;
 				b.transform.position += (Vector3)(b.velocity * dt);
 				b.transform.Rotate(0, 0, b.angularVelocity * dt);
 			}

@@ -87,9 +87,10 @@ public class EditorTests : Fixture
 		Run("click " + At(-4, -2));
 		Transform saw = Parent("Obstacles").GetChild(0), crate = Parent("Environment").GetChild(0);
 		Transform carpet = Parent("Triggers").GetChild(0).FindChild("Carpet");
-		Run("key M", "drag " + At(3, 2) + " " + At(4, 3), "drag " + At(-4, -2) + " " + At(-3, -1));
+		Run("key M", "drag " + At(3, 2) + " " + At(4, 3), "drag " + At(-4, -2) + " " + At(-3, -1), "drag " + At(-1, -1) + " " + At(-1, 0));
 		Assert.Equal(new Vector2(4, 3).ToString(), ((Vector2)crate.position).ToString());
 		Assert.Equal(new Vector2(-3, -1).ToString(), ((Vector2)carpet.position).ToString());
+		Assert.Equal(new Vector2(-1, 0).ToString(), ((Vector2)carpet.parent.FindChild("Destination").position).ToString());
 		Run("key R", "drag " + At(4, 3) + " " + At(4.5f, 3));
 		Assert.Equal(40, crate.eulerAngles.z, 1);
 		Run("key Q", "click " + At(0, 2));

@@ -41,4 +41,19 @@ public class LevelFileTests : Fixture
 		Assert.Contains(" (1.28, 0, 0) 270 1", before);
 		Assert.Equal(before.Replace("LeverBridge (2, 2, 0)", "LeverBridge (0, 0, 0)"), Pieces());
 	}
+
+	[Fact]
+	public void ALevelSavedWithASprayingPumpLoadsWithoutItsWaterParticles()
+	{
+		Start("Editor");
+		Press("Arrow");
+		Press("ObstacleBrush WaterPump");
+		Run("click " + At(0, 0), "wait 1");
+		Find("Camera").GetComponent<LevelSave>().Save("pump");
+		Assert.Contains("[E]WaterParticle|", File.ReadAllText(Path.Combine(Levels, "pump.lvl")));
+		Find("Camera").GetComponent<LevelLoad>().LoadLevel(Path.Combine(Levels, "pump.lvl"));
+		Run("wait 0.1");
+		Assert.Single(Names("Obstacles"));
+		Assert.All(Parent("Environment").Cast<Transform>(), t => Assert.Null(t.GetComponent<EditorObject>()));
+	}
 }

@@ -56,27 +56,45 @@ public class PieceTests : Fixture
 	}
 
 	[Fact]
-	public void TapsRingBellsBlowBellowsCutRopesDragSawsPushWithFansAndPumpWater()
+	public void TapsRingBellsBlowBellowsCutRopesAndPumpWater()
 	{
 		Play("[O]Bell|-2,4|0|1", "[O]Death|0,4|0|1", "[O]Bellows|3,4|0|1", "[O]Fire|5,4|0|1", "[E]RopeCrate|8,2|0|1",
-			"[O]Saw|10,2|0|1", "[O]WaterPump|-2,-2|0|1", "[O]Fire|1,-2|0|1", "[O]Fan|1,0.7|90|1");
+			"[O]WaterPump|-2,-2|0|1", "[O]Fire|1,-2|0|1");
 		Tap(Piece("Obstacles", "Bell"));
 		Tap(Piece("Obstacles", "Bellows"));
 		Transform rope = Piece("Environment", "RopeCrate");
 		Tap(rope.FindChild("RopeCut"));
-		Transform handle = Piece("Obstacles", "Saw").FindChild("Handle");
-		Run("drag " + At(10, 3.2f) + " " + At(10, 4));
 		Tap(Piece("Obstacles", "WaterPump"));
-		Run("mouse " + At(1, 0.7f), "down");
-		Run("wait 0.3");
-		Assert.True(King.GetComponent<Rigidbody2D>().velocity.y > 1);
-		Run("up", "wait 1");
+		Run("wait 1.3");
 		Assert.Null(Piece("Obstacles", "Death"));
 		Assert.True(Piece("Obstacles", "Bell").GetComponent<Rigidbody2D>().velocity.x > 0);
 		Assert.Null(rope.FindChild("RopeCut"));
 		Assert.Null(rope.FindChild("Crate").GetComponent<HingeJoint2D>());
-		Assert.True(handle.localPosition.y > 1.5f);
 		Assert.DoesNotContain("Fire", Names("Obstacles"));
+	}
+
+	[Fact]
+	public void DraggingTheSawHandleMovesTheBlade()
+	{
+		Play("[O]Saw|10,2|0|1");
+		Transform handle = Piece("Obstacles", "Saw").FindChild("Handle");
+		Run("drag " + At(10, 3.2f) + " " + At(10, 4));
+		Assert.True(handle.localPosition.y > 1.5f);
+		Assert.True(handle.FindChild("Saw").position.y > 2.5f);
+	}
+
+	[Fact]
+	public void AFanHeldOnTheKingPushesHimAlongItsDirection()
+	{
+		Play("[O]Fan|2,0.7|0|1");
+		Run("wait 1");
+		float unpushed = King.position.x;
+		Play("[O]Fan|2,0.7|0|1");
+		Run("mouse " + At(2, 0.7f), "down", "wait 1", "up");
+		Assert.True(King.position.x > unpushed + 0.2f);
+		Play("[O]Fan|1,0.7|90|1");
+		Run("mouse " + At(1, 0.7f), "down", "wait 0.3", "up");
+		Assert.True(King.GetComponent<Rigidbody2D>().velocity.y > 1);
 	}
 
 	static Transform King { get { return Find("Player").transform; } }

@@ -7,30 +7,36 @@ using Xunit;
 public class SceneTests : Fixture
 {
 	[Fact]
-	public void TheLevelSceneBuildsTheShippedLevelFile()
+	public void TheLevelSceneBuildsTheShippedLevelWhichTheBellowsTapWins()
 	{
 		Start("Level");
 		Assert.Equal(2, LevelController.BackgroundId);
 		Assert.Equal(new[] { "Floor_1", "Floor_1", "Floor_1a", "Floor_1", "Floor_1", "Wall_1" }, Names("StaticLevel"));
-		Assert.Equal(new[] { "Fire", "FinishDoor" }, Names("Obstacles"));
-		Transform bridge = Parent("Triggers").FindChild("LeverBridge");
-		Assert.Equal(new Vector3(5, 0.5f, 0), bridge.FindChild("Lever").position);
-		Assert.Equal(new Vector3(8, 0, 0), bridge.FindChild("Bridge").position);
+		Assert.Equal(new[] { "Bellows", "Fire", "FinishDoor" }, Names("Obstacles"));
 		Assert.Null(Parent("Decorations").GetChild(0).GetComponent<BoxCollider2D>());
 		Assert.NotNull(GameObject.Find("Background"));
+		Run("wait 3");
+		Assert.NotNull(Find("Died(Clone)"));
+		Start("Level");
+		Run("click 560 440", "wait 6");
+		Assert.NotNull(Find("Win(Clone)"));
 	}
 
+	// The builder is random: fifty builds, so that a column left empty is caught.
 	[Fact]
 	public void SurvivalBuildsOneHundredColumnsOfFiveCellsTheFirstTenFlat()
 	{
-		Start("Survival");
-		Assert.Equal(6, LevelController.BackgroundId);
-		Transform[] tiles = Parent("StaticLevel").Cast<Transform>().ToArray();
-		Assert.Equal(Enumerable.Range(0, 100).Select(x => (float)x), tiles.Select(t => t.position.x).Distinct());
-		Assert.All(tiles, t => Assert.InRange(t.position.y, -3, 1));
-		Transform[] start = tiles.Where(t => t.position.x < 10).ToArray();
-		Assert.Equal(10, start.Length);
-		Assert.All(start, t => { Assert.Equal(-3, t.position.y); Assert.StartsWith("Floor_1", t.name); });
+		for (int build = 0; build < 50; build++)
+		{
+			Start("Survival");
+			Assert.Equal(6, LevelController.BackgroundId);
+			Transform[] tiles = Parent("StaticLevel").Cast<Transform>().ToArray();
+			Assert.Equal(Enumerable.Range(0, 100).Select(x => (float)x), tiles.Select(t => t.position.x).Distinct());
+			Assert.All(tiles, t => Assert.InRange(t.position.y, -3, 1));
+			Transform[] start = tiles.Where(t => t.position.x < 10).ToArray();
+			Assert.Equal(10, start.Length);
+			Assert.All(start, t => { Assert.Equal(-3, t.position.y); Assert.StartsWith("Floor_1", t.name); });
+		}
 	}
 
 	[Fact]
@@ -42,6 +48,7 @@ public class SceneTests : Fixture
 		Assert.Equal(new[] { "0", "9", "18" }, Roots("Part\\d"));
 		Assert.Equal(new[] { "6", "15", "24" }, Roots("Floor_c"));
 		Assert.All(Roots("Wall_1"), x => Assert.Contains(x, new[] { "4", "13", "22" }));
+		Assert.Equal(3, Roots("Wall_1").Length + Regex.Matches(Run("show"), "^  RandomElement ", RegexOptions.Multiline).Count);
 		Run("wait 3");
 		Assert.Equal(new[] { "0", "9", "18", "27" }, Roots("Part\\d"));
 	}
