@@ -31,8 +31,9 @@ public class ProgressBar : MonoBehaviour {
 
     private void Update() {
         // The door is looked up every frame, so its position may change during play.
-        if (GameObject.Find("FinishDoor") == null) return;
-        _endLvl = GameObject.Find("FinishDoor").transform.position.x;
+        GameObject door = GameObject.Find("FinishDoor");
+        if (door == null) return;
+        _endLvl = door.transform.position.x;
         _tPos = Target.transform.position.x - dPos;
         // With the door 100 units from the start and Distance 615, being 50 units in gives 307.5.
         _movement = (_tPos/(_endLvl - _tStartPos))*Distance;
