@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.IO;
+using System.Globalization;
 using System.Text;
 using System.Collections.Generic;
 
@@ -69,9 +70,9 @@ public class LevelLoad : MonoBehaviour
 		string[] _firstpartvstr = _splitStr[0].Split('|');
 		string _obj = _firstpartvstr[0];
 		_v2 = _firstpartvstr[1].Split(',');
-		_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
-		_rotation = new Vector3(0,0,float.Parse(_firstpartvstr[2]));
-		_scale = new Vector3(float.Parse(_firstpartvstr[3]),1,1);
+		_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
+		_rotation = new Vector3(0,0,float.Parse(_firstpartvstr[2], CultureInfo.InvariantCulture));
+		_scale = new Vector3(float.Parse(_firstpartvstr[3], CultureInfo.InvariantCulture),1,1);
 		// The name must match a prefab under Resources/Prefabs/<category>.
 		GameObject obj = (GameObject)Instantiate(Resources.Load("Prefabs/" + _objType + "/" + _obj));
 		// Drops Unity's "(Clone)" suffix so the name equals the saved name.
@@ -106,16 +107,16 @@ public class LevelLoad : MonoBehaviour
 				BridgeMain _bridgeScript = obj.GetComponent<BridgeMain>();
 		
 				_v2 = _secpartstr[0].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_bridgeScript.LPos = _position;
-				_bridgeScript.LRot = float.Parse(_secpartstr[1]);
-				_bridgeScript.LSc = float.Parse(_secpartstr[2]);
+				_bridgeScript.LRot = float.Parse(_secpartstr[1], CultureInfo.InvariantCulture);
+				_bridgeScript.LSc = float.Parse(_secpartstr[2], CultureInfo.InvariantCulture);
 				
 				_v2 = _secpartstr[3].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_bridgeScript.TPos = _position;
-				_bridgeScript.TRot = float.Parse(_secpartstr[4]);
-				_bridgeScript.TSc = float.Parse(_secpartstr[5]);
+				_bridgeScript.TRot = float.Parse(_secpartstr[4], CultureInfo.InvariantCulture);
+				_bridgeScript.TSc = float.Parse(_secpartstr[5], CultureInfo.InvariantCulture);
 				
 				if (IsEditor == true)
 				{
@@ -138,15 +139,15 @@ public class LevelLoad : MonoBehaviour
 				PlatformMain _platformScript = obj.GetComponent<PlatformMain>();
 		
 				_v2 = _secpartstr[0].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_platformScript.HPos = _position;
 				
 				_v2 = _secpartstr[1].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_platformScript.PPos = _position;
 				
 				_v2 = _secpartstr[2].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_platformScript.DPos = _position;
 				
 				if (IsEditor == true)
@@ -167,11 +168,11 @@ public class LevelLoad : MonoBehaviour
 				CarpetMain _carpetScript = obj.GetComponent<CarpetMain>();
 		
 				_v2 = _secpartstr[0].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_carpetScript.CPos = _position;
 				
 				_v2 = _secpartstr[1].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_carpetScript.DPos = _position;
 				
 				if (IsEditor == true)
@@ -191,11 +192,11 @@ public class LevelLoad : MonoBehaviour
 				SPlatformMain _sPath = obj.GetComponent<SPlatformMain>();
 		
 				_v2 = _secpartstr[0].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_sPath.PPos = _position;
 				
 				_v2 = _secpartstr[1].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_sPath.DPos = _position;
 				
 				if (IsEditor == true)
@@ -214,11 +215,11 @@ public class LevelLoad : MonoBehaviour
 				RCMain _rPath = obj.GetComponent<RCMain>();
 		
 				_v2 = _secpartstr[0].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_rPath.PPos = _position;
 				
 				_v2 = _secpartstr[1].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_rPath.DPos = _position;
 				
 				if (IsEditor == true)

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 public class LevelLoader : MonoBehaviour {
 	
@@ -32,10 +33,10 @@ public class LevelLoader : MonoBehaviour {
 		string _name = p1[0];
 		_v2 = p1[1].Split(',');
 		
-		_position = new Vector3(float.Parse(_v2[0]), float.Parse(_v2[1]), 0);
+		_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture), float.Parse(_v2[1], CultureInfo.InvariantCulture), 0);
 		// Rotation is about z only and scale sets only x, so a scale of -1 mirrors the object.
-		_rotation = new Vector3(0,0,float.Parse(p1[2]));
-		_scale = new Vector3(float.Parse(p1[3]), 1, 1);
+		_rotation = new Vector3(0,0,float.Parse(p1[2], CultureInfo.InvariantCulture));
+		_scale = new Vector3(float.Parse(p1[3], CultureInfo.InvariantCulture), 1, 1);
 		
 		// The prefab folder is named by the section, so each name must exist under Prefabs/<type>/
 		// or the cast fails.
@@ -59,15 +60,15 @@ public class LevelLoader : MonoBehaviour {
 			{
 				BridgeMain _tb = _c.GetComponent<BridgeMain>();
 				_v2 = p2[0].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_tb.LPos = _position;
-				_tb.LRot = float.Parse(p2[1]);
-				_tb.LSc = float.Parse(p2[2]);
+				_tb.LRot = float.Parse(p2[1], CultureInfo.InvariantCulture);
+				_tb.LSc = float.Parse(p2[2], CultureInfo.InvariantCulture);
 				_v2 = p2[3].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_tb.TPos = _position;
-				_tb.TRot = float.Parse(p2[4]);
-				_tb.TSc = float.Parse(p2[5]);
+				_tb.TRot = float.Parse(p2[4], CultureInfo.InvariantCulture);
+				_tb.TSc = float.Parse(p2[5], CultureInfo.InvariantCulture);
 			}
 			
 			// PlatformHook extras: hook, platform and destination offsets, each as "x,y".
@@ -75,13 +76,13 @@ public class LevelLoader : MonoBehaviour {
 			{
 				PlatformMain _hp = _c.GetComponent<PlatformMain>();
 				_v2 = p2[0].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_hp.HPos = _position;
 				_v2 = p2[1].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_hp.PPos = _position;
 				_v2 = p2[2].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_hp.DPos = _position;
 			}
 			
@@ -91,10 +92,10 @@ public class LevelLoader : MonoBehaviour {
 			{
 				CarpetMain _c1 = _c.GetComponent<CarpetMain>();
 				_v2 = p2[0].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_c1.CPos = _position;
 				_v2 = p2[1].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_c1.DPos = _position;
 			}
 			
@@ -102,10 +103,10 @@ public class LevelLoader : MonoBehaviour {
 			{
 				SPlatformMain _sp = _c.GetComponent<SPlatformMain>();
 				_v2 = p2[0].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_sp.PPos = _position;
 				_v2 = p2[1].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_sp.DPos = _position;
 			}
 			
@@ -113,10 +114,10 @@ public class LevelLoader : MonoBehaviour {
 			{
 				RCMain _rc = _c.GetComponent<RCMain>();
 				_v2 = p2[0].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_rc.PPos = _position;
 				_v2 = p2[1].Split(',');
-				_position = new Vector3(float.Parse(_v2[0]),float.Parse(_v2[1]),0);
+				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_rc.DPos = _position;
 			}
 		}

@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 
 public class LevelSave : MonoBehaviour {
 	
@@ -47,25 +48,25 @@ public class LevelSave : MonoBehaviour {
 		{
 			// Format is [S]name|x,y|rotationZ|scaleX; only X scale is kept, so uniform scale is
 			// assumed.
-			_temp = "[S]"+t.name+"|"+StringPosition(t)+"|"+t.transform.eulerAngles.z.ToString()+"|"+t.transform.localScale.x.ToString();
+			_temp = "[S]"+t.name+"|"+StringPosition(t)+"|"+t.transform.eulerAngles.z.ToString(CultureInfo.InvariantCulture)+"|"+t.transform.localScale.x.ToString(CultureInfo.InvariantCulture);
 			_level.Add(_temp);
 		}
 		
 		foreach (Transform t in EnvironmentParent)
 		{
-			_temp = "[E]"+t.name+"|"+StringPosition(t)+"|"+t.transform.eulerAngles.z.ToString()+"|"+t.transform.localScale.x.ToString();
+			_temp = "[E]"+t.name+"|"+StringPosition(t)+"|"+t.transform.eulerAngles.z.ToString(CultureInfo.InvariantCulture)+"|"+t.transform.localScale.x.ToString(CultureInfo.InvariantCulture);
 			_level.Add(_temp);
 		}
 		
 		foreach (Transform t in ObstaclesParent)
 		{
-			_temp = "[O]"+t.name+"|"+StringPosition(t)+"|"+t.transform.eulerAngles.z.ToString()+"|"+t.transform.localScale.x.ToString();
+			_temp = "[O]"+t.name+"|"+StringPosition(t)+"|"+t.transform.eulerAngles.z.ToString(CultureInfo.InvariantCulture)+"|"+t.transform.localScale.x.ToString(CultureInfo.InvariantCulture);
 			_level.Add(_temp);
 		}
 		
 		foreach (Transform t in DecorationsParent)
 		{
-			_temp = "[D]"+t.name+"|"+StringPosition(t)+"|"+t.transform.eulerAngles.z.ToString()+"|"+t.transform.localScale.x.ToString();
+			_temp = "[D]"+t.name+"|"+StringPosition(t)+"|"+t.transform.eulerAngles.z.ToString(CultureInfo.InvariantCulture)+"|"+t.transform.localScale.x.ToString(CultureInfo.InvariantCulture);
 			_level.Add(_temp);
 		}
 		
@@ -98,15 +99,15 @@ public class LevelSave : MonoBehaviour {
 		{
 			temp += StringPosition(t.GetComponent<BridgeMain>().Lever.transform);
 			temp += "|";
-			temp += t.GetComponent<BridgeMain>().Lever.transform.eulerAngles.z.ToString();
+			temp += t.GetComponent<BridgeMain>().Lever.transform.eulerAngles.z.ToString(CultureInfo.InvariantCulture);
 			temp += "|";
-			temp += t.GetComponent<BridgeMain>().Lever.transform.localScale.x.ToString();
+			temp += t.GetComponent<BridgeMain>().Lever.transform.localScale.x.ToString(CultureInfo.InvariantCulture);
 			temp += "|";
 			temp += StringPosition(t.GetComponent<BridgeMain>().Trigger.transform);
 			temp += "|";
-			temp += t.GetComponent<BridgeMain>().Trigger.transform.eulerAngles.z.ToString();
+			temp += t.GetComponent<BridgeMain>().Trigger.transform.eulerAngles.z.ToString(CultureInfo.InvariantCulture);
 			temp += "|";
-			temp += t.GetComponent<BridgeMain>().Trigger.transform.localScale.x.ToString();
+			temp += t.GetComponent<BridgeMain>().Trigger.transform.localScale.x.ToString(CultureInfo.InvariantCulture);
 		}
 		
 		// Moving pieces save only positions of their linked parts, each as "x,y", separated by
@@ -146,9 +147,7 @@ public class LevelSave : MonoBehaviour {
 	
 	
 	string StringPosition(Transform t){
-		// Uses the current culture, so in locales with a comma decimal separator a position such
-		// as 1.5,2 is written as "1,5,2" and cannot be split on the comma reliably.
-		return t.position.x.ToString()+","+t.position.y.ToString();
+		return t.position.x.ToString(CultureInfo.InvariantCulture)+","+t.position.y.ToString(CultureInfo.InvariantCulture);
 	}
 	
 	void WriteFile(string filename){

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -39,6 +40,14 @@ public class LevelFileTests : Fixture
 		Assert.Contains("Wall_", before);
 		Assert.Contains("Obstacles/Saw (-2, 1, 0) 0 -1", before);
 		Assert.Contains(" (1.28, 0, 0) 270 1", before);
+		Assert.Equal(before.Replace("LeverBridge (2, 2, 0)", "LeverBridge (0, 0, 0)"), Pieces());
+		// A comma decimal separator writes and reads the same file.
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		Find("Camera").GetComponent<LevelSave>().Save("comma");
+		Find("Camera").GetComponent<LevelLoad>().LoadLevel(Path.Combine(Levels, "comma.lvl"));
+		Run("wait 0.1");
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		Assert.Equal(File.ReadAllText(Path.Combine(Levels, "round.lvl")), File.ReadAllText(Path.Combine(Levels, "comma.lvl")));
 		Assert.Equal(before.Replace("LeverBridge (2, 2, 0)", "LeverBridge (0, 0, 0)"), Pieces());
 	}
 

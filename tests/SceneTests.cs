@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -20,6 +21,11 @@ public class SceneTests : Fixture
 		Start("Level");
 		Run("click 560 440", "wait 6");
 		Assert.NotNull(Find("Win(Clone)"));
+		// A comma decimal separator reads the shipped level the same.
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		Find("LevelLoader").GetComponent<LevelLoader>().LoadLevel();
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		Assert.Equal(0.64f, Parent("StaticLevel").GetChild(7).position.x);
 	}
 
 	// The builder is random: fifty builds, so that a column left empty is caught.
