@@ -51,7 +51,7 @@ public class SawMove : MonoBehaviour
 
 				// Near-horizontal or upside-down parents, within 45 degrees, follow vertical drag;
 				// other angles follow horizontal drag.
-				if ((transform.parent.localEulerAngles.z + 45 >= 0 &&
+				if ((transform.parent.localEulerAngles.z >= 315 ||
 				    transform.parent.localEulerAngles.z <= 45) ||
 				   (transform.parent.localEulerAngles.z >= 135 &&
 				   transform.parent.localEulerAngles.z <= 225))

@@ -81,6 +81,10 @@ public class PieceTests : Fixture
 		Run("drag " + At(10, 3.2f) + " " + At(10, 4));
 		Assert.True(handle.localPosition.y > 1.5f);
 		Assert.True(handle.FindChild("Saw").position.y > 2.5f);
+		Play("[O]Saw|10,2|350|1");
+		handle = Piece("Obstacles", "Saw").FindChild("Handle");
+		Run("drag " + At(10.2f, 3.2f) + " " + At(10.2f, 4));
+		Assert.True(handle.localPosition.y > 1.5f);
 	}
 
 	[Fact]
