@@ -145,5 +145,13 @@ public class PlayTests : Fixture
 		Run("click " + At(pause.position.x, pause.position.y), "wait 0.5");
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(King.position.x > x + 0.5f);
+		Run("click " + At(pause.position.x, pause.position.y));
+		Press("Restart");
+		Run("wait 0.5");
+		Assert.True(King.position.x > 0.5f);
+		pause = Find("PauseButton").transform;
+		Run("click " + At(pause.position.x, pause.position.y));
+		Press("Back");
+		Assert.Equal(1, Time.timeScale);
 	}
 }
