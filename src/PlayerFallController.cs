@@ -10,7 +10,7 @@ public class PlayerFallController : MonoBehaviour {
 
 
     private void OnTriggerExit2D(Collider2D col) {
-        if (Player.parent != null) {
+        if (Player.parent == col.transform) {
             Player.parent = null;
         }
     }

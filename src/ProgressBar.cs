@@ -37,8 +37,7 @@ public class ProgressBar : MonoBehaviour {
         _tPos = Target.transform.position.x - dPos;
         // With the door 100 units from the start and Distance 615, being 50 units in gives 307.5.
         _movement = (_tPos/(_endLvl - _tStartPos))*Distance;
-        // Upper bound 615 is fixed and does not follow Distance.
-        _movement = Mathf.Clamp(_movement, 0, 615);
+        _movement = Mathf.Clamp(_movement, 0, Distance);
 
         TargetIcon.pixelInset = new Rect(_movement - (Distance / 2), TargetIcon.pixelInset.top, TargetIcon.pixelInset.width, TargetIcon.pixelInset.height);
         TargetBar.pixelInset = new Rect(TargetBar.pixelInset.left, TargetBar.pixelInset.top, _startBarWidth + _movement, TargetBar.pixelInset.height);
