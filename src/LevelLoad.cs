@@ -128,7 +128,7 @@ public class LevelLoad : MonoBehaviour
 					
 					// Editor only: each linked object gets a LineRenderer using the "Line"
 					// material.
-					obj.AddComponent<LineRenderer>().material = (Material)Resources.Load<Material>("Line");
+					obj.AddComponent<LineRenderer>().material = Resources.Load<Material>("Line");
 					obj.AddComponent<LineRender>();
 				}
 			}
@@ -157,7 +157,7 @@ public class LevelLoad : MonoBehaviour
 					_platformScript.Hook.AddComponent<EditorTriggerObject>().Parent = obj;
 					_platformScript.ApplySettings();
 					
-					obj.AddComponent<LineRenderer>().material = (Material)Resources.Load<Material>("Line");
+					obj.AddComponent<LineRenderer>().material = Resources.Load<Material>("Line");
 					obj.AddComponent<LineRender>();
 				}
 			}
@@ -181,7 +181,7 @@ public class LevelLoad : MonoBehaviour
 					_carpetScript.Carpet.AddComponent<EditorTriggerObject>().Parent = obj;
 					_carpetScript.ApplySettings();
 					
-					obj.AddComponent<LineRenderer>().material = (Material)Resources.Load<Material>("Line");
+					obj.AddComponent<LineRenderer>().material = Resources.Load<Material>("Line");
 					obj.AddComponent<LineRender>();
 				}
 			}
@@ -205,7 +205,7 @@ public class LevelLoad : MonoBehaviour
 					_sPath.Platform.AddComponent<EditorTriggerObject>().Parent = obj;
 					_sPath.ApplySettings();
 					
-					obj.AddComponent<LineRenderer>().material = (Material)Resources.Load<Material>("Line");
+					obj.AddComponent<LineRenderer>().material = Resources.Load<Material>("Line");
 					obj.AddComponent<LineRender>();
 				}
 			}
@@ -228,7 +228,7 @@ public class LevelLoad : MonoBehaviour
 					_rPath.Platform.AddComponent<EditorTriggerObject>().Parent = obj;
 					_rPath.ApplySettings();
 					
-					obj.AddComponent<LineRenderer>().material = (Material)Resources.Load<Material>("Line");
+					obj.AddComponent<LineRenderer>().material = Resources.Load<Material>("Line");
 					obj.AddComponent<LineRender>();
 				}
 			}
