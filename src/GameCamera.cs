@@ -19,10 +19,6 @@ public class GameCamera : MonoBehaviour {
     private void Update() {
         // Stops tracking once the king dies or play ends, so the view freezes in place.
         if (IsMoving && LevelController.KingAlive && LevelController.IsPlaying) {
-            Vector3 point = camera.WorldToViewportPoint(target.position);
-
-            Vector3 delta = target.position - camera.ViewportToWorldPoint(new Vector3(0.5f, 0.5f, point.z));
-
             Vector3 destination = new Vector3(target.transform.position.x + 4.5f, transform.position.y,
                                               transform.position.z);
             transform.position = Vector3.SmoothDamp(transform.position, destination, ref velocity, dampTime);
