@@ -63,16 +63,16 @@ public class LevelLoad : MonoBehaviour
 	/// example, "Name|1.5,2|90|-1" gives position (1.5,2,0), a z rotation of 90 and a scale of
 	/// (-1,1,1).
 	/// </summary>
-	private void Spawn(string par, Transform parent, string _objType, bool eo = false) {
-		string[] _splitStr = par.Split(':');
+	private void Spawn(string par, Transform parent, string _objType, bool addEditorObject = false) {
+		string[] _parts = par.Split(':');
 	
 		// A missing or non-numeric field throws here. The caller then drops the rest of the line.
-		string[] _firstpartvstr = _splitStr[0].Split('|');
-		string _obj = _firstpartvstr[0];
-		_v2 = _firstpartvstr[1].Split(',');
+		string[] _fields = _parts[0].Split('|');
+		string _obj = _fields[0];
+		_v2 = _fields[1].Split(',');
 		_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
-		_rotation = new Vector3(0,0,float.Parse(_firstpartvstr[2], CultureInfo.InvariantCulture));
-		_scale = new Vector3(float.Parse(_firstpartvstr[3], CultureInfo.InvariantCulture),1,1);
+		_rotation = new Vector3(0,0,float.Parse(_fields[2], CultureInfo.InvariantCulture));
+		_scale = new Vector3(float.Parse(_fields[3], CultureInfo.InvariantCulture),1,1);
 		// The name must match a prefab under Resources/Prefabs/<category>.
 		GameObject obj = (GameObject)Instantiate(Resources.Load("Prefabs/" + _objType + "/" + _obj));
 		// Drops Unity's "(Clone)" suffix so the name equals the saved name.
@@ -90,15 +90,15 @@ public class LevelLoad : MonoBehaviour
 			Destroy(obj.GetComponent<BoxCollider2D>());
 		}
 		
-		// eo is false only for [T] lines. Their parts get EditorTriggerObject below instead.
-		if (IsEditor == true && eo == true)
+		// addEditorObject is false only for [T] lines. Their parts get EditorTriggerObject below instead.
+		if (IsEditor == true && addEditorObject == true)
 		{
 			obj.AddComponent<EditorObject>();
 		}
 		
 		if (par.Contains(":"))
 		{
-			string[] _secpartstr = _splitStr[1].Split('|');
+			string[] _linked = _parts[1].Split('|');
 		
 			// Linked data for bridges:
 			// "leverX,leverY|leverRot|leverScale|trigX,trigY|trigRot|trigScale".
@@ -106,17 +106,17 @@ public class LevelLoad : MonoBehaviour
 			{
 				BridgeMain _bridgeScript = obj.GetComponent<BridgeMain>();
 		
-				_v2 = _secpartstr[0].Split(',');
+				_v2 = _linked[0].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_bridgeScript.LPos = _position;
-				_bridgeScript.LRot = float.Parse(_secpartstr[1], CultureInfo.InvariantCulture);
-				_bridgeScript.LSc = float.Parse(_secpartstr[2], CultureInfo.InvariantCulture);
+				_bridgeScript.LRot = float.Parse(_linked[1], CultureInfo.InvariantCulture);
+				_bridgeScript.LSc = float.Parse(_linked[2], CultureInfo.InvariantCulture);
 				
-				_v2 = _secpartstr[3].Split(',');
+				_v2 = _linked[3].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_bridgeScript.TPos = _position;
-				_bridgeScript.TRot = float.Parse(_secpartstr[4], CultureInfo.InvariantCulture);
-				_bridgeScript.TSc = float.Parse(_secpartstr[5], CultureInfo.InvariantCulture);
+				_bridgeScript.TRot = float.Parse(_linked[4], CultureInfo.InvariantCulture);
+				_bridgeScript.TSc = float.Parse(_linked[5], CultureInfo.InvariantCulture);
 				
 				if (IsEditor == true)
 				{
@@ -138,15 +138,15 @@ public class LevelLoad : MonoBehaviour
 			{
 				PlatformMain _platformScript = obj.GetComponent<PlatformMain>();
 		
-				_v2 = _secpartstr[0].Split(',');
+				_v2 = _linked[0].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_platformScript.HPos = _position;
 				
-				_v2 = _secpartstr[1].Split(',');
+				_v2 = _linked[1].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_platformScript.PPos = _position;
 				
-				_v2 = _secpartstr[2].Split(',');
+				_v2 = _linked[2].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_platformScript.DPos = _position;
 				
@@ -167,11 +167,11 @@ public class LevelLoad : MonoBehaviour
 			{
 				CarpetMain _carpetScript = obj.GetComponent<CarpetMain>();
 		
-				_v2 = _secpartstr[0].Split(',');
+				_v2 = _linked[0].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_carpetScript.CPos = _position;
 				
-				_v2 = _secpartstr[1].Split(',');
+				_v2 = _linked[1].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_carpetScript.DPos = _position;
 				
@@ -191,11 +191,11 @@ public class LevelLoad : MonoBehaviour
 			{
 				SPlatformMain _sPath = obj.GetComponent<SPlatformMain>();
 		
-				_v2 = _secpartstr[0].Split(',');
+				_v2 = _linked[0].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_sPath.PPos = _position;
 				
-				_v2 = _secpartstr[1].Split(',');
+				_v2 = _linked[1].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_sPath.DPos = _position;
 				
@@ -214,11 +214,11 @@ public class LevelLoad : MonoBehaviour
 			{
 				RCMain _rPath = obj.GetComponent<RCMain>();
 		
-				_v2 = _secpartstr[0].Split(',');
+				_v2 = _linked[0].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_rPath.PPos = _position;
 				
-				_v2 = _secpartstr[1].Split(',');
+				_v2 = _linked[1].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_rPath.DPos = _position;
 				

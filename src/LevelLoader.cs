@@ -25,63 +25,63 @@ public class LevelLoader : MonoBehaviour {
 	/// Line format: "Name|x,y|rotation|scaleX" then an optional ":" and extra "|" fields, e.g.
 	/// "Saw|3.5,-1|90|1". Missing fields or a bad number throw.
 	/// </summary>
-	private void Spawn(string par, Transform parent, string _objType, bool eo) {
-		string[] P1, p1;
-		P1 = par.Split(':');
+	private void Spawn(string par, Transform parent, string _objType, bool addEditorObject) {
+		string[] _parts, _fields;
+		_parts = par.Split(':');
 
-		p1 = P1[0].Split('|');
-		string _name = p1[0];
-		_v2 = p1[1].Split(',');
+		_fields = _parts[0].Split('|');
+		string _name = _fields[0];
+		_v2 = _fields[1].Split(',');
 		
 		_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture), float.Parse(_v2[1], CultureInfo.InvariantCulture), 0);
 		// Rotation is about z only and scale sets only x, so a scale of -1 mirrors the object.
-		_rotation = new Vector3(0,0,float.Parse(p1[2], CultureInfo.InvariantCulture));
-		_scale = new Vector3(float.Parse(p1[3], CultureInfo.InvariantCulture), 1, 1);
+		_rotation = new Vector3(0,0,float.Parse(_fields[2], CultureInfo.InvariantCulture));
+		_scale = new Vector3(float.Parse(_fields[3], CultureInfo.InvariantCulture), 1, 1);
 		
 		// The prefab folder is named by the section, so each name must exist under Prefabs/<type>/
 		// or the cast fails.
-		GameObject _c = (GameObject)Instantiate(Resources.Load("Prefabs/" + _objType + "/" + _name));
-		_c.name = _name;
-		_c.transform.position = _position;
-		_c.transform.eulerAngles = _rotation;
-		_c.transform.localScale = _scale;
+		GameObject obj = (GameObject)Instantiate(Resources.Load("Prefabs/" + _objType + "/" + _name));
+		obj.name = _name;
+		obj.transform.position = _position;
+		obj.transform.eulerAngles = _rotation;
+		obj.transform.localScale = _scale;
 		// The parent is set after the world transform, so the world values are kept.
-		_c.transform.parent = parent;
+		obj.transform.parent = parent;
 
 		// Decorations lose their box collider during play; it stays in the editor for picking.
-		if (_objType == "Decorations" && Application.loadedLevelName != "Editor") Destroy(_c.GetComponent<BoxCollider2D>());
+		if (_objType == "Decorations" && Application.loadedLevelName != "Editor") Destroy(obj.GetComponent<BoxCollider2D>());
 		// Set additional things
 		if (par.Contains(":"))
 		{
-			string[] p2 = P1[1].Split('|');
+			string[] _linked = _parts[1].Split('|');
 			// LeverBridge extras:
 			// leverX,leverY|leverRot|leverScale|triggerX,triggerY|triggerRot|triggerScale.
 			if (_name == "LeverBridge" || _name == "LeverBridgeA")
 			{
-				BridgeMain _tb = _c.GetComponent<BridgeMain>();
-				_v2 = p2[0].Split(',');
+				BridgeMain _tb = obj.GetComponent<BridgeMain>();
+				_v2 = _linked[0].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_tb.LPos = _position;
-				_tb.LRot = float.Parse(p2[1], CultureInfo.InvariantCulture);
-				_tb.LSc = float.Parse(p2[2], CultureInfo.InvariantCulture);
-				_v2 = p2[3].Split(',');
+				_tb.LRot = float.Parse(_linked[1], CultureInfo.InvariantCulture);
+				_tb.LSc = float.Parse(_linked[2], CultureInfo.InvariantCulture);
+				_v2 = _linked[3].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_tb.TPos = _position;
-				_tb.TRot = float.Parse(p2[4], CultureInfo.InvariantCulture);
-				_tb.TSc = float.Parse(p2[5], CultureInfo.InvariantCulture);
+				_tb.TRot = float.Parse(_linked[4], CultureInfo.InvariantCulture);
+				_tb.TSc = float.Parse(_linked[5], CultureInfo.InvariantCulture);
 			}
 			
 			// PlatformHook extras: hook, platform and destination offsets, each as "x,y".
 			if (_name == "PlatformHook")
 			{
-				PlatformMain _hp = _c.GetComponent<PlatformMain>();
-				_v2 = p2[0].Split(',');
+				PlatformMain _hp = obj.GetComponent<PlatformMain>();
+				_v2 = _linked[0].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_hp.HPos = _position;
-				_v2 = p2[1].Split(',');
+				_v2 = _linked[1].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_hp.PPos = _position;
-				_v2 = p2[2].Split(',');
+				_v2 = _linked[2].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_hp.DPos = _position;
 			}
@@ -90,33 +90,33 @@ public class LevelLoader : MonoBehaviour {
 			// destination.
 			if (_name == "Carpet")
 			{
-				CarpetMain _c1 = _c.GetComponent<CarpetMain>();
-				_v2 = p2[0].Split(',');
+				CarpetMain _carpetScript = obj.GetComponent<CarpetMain>();
+				_v2 = _linked[0].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
-				_c1.CPos = _position;
-				_v2 = p2[1].Split(',');
+				_carpetScript.CPos = _position;
+				_v2 = _linked[1].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
-				_c1.DPos = _position;
+				_carpetScript.DPos = _position;
 			}
 			
 			if (_name == "SPlatform")
 			{
-				SPlatformMain _sp = _c.GetComponent<SPlatformMain>();
-				_v2 = p2[0].Split(',');
+				SPlatformMain _sp = obj.GetComponent<SPlatformMain>();
+				_v2 = _linked[0].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_sp.PPos = _position;
-				_v2 = p2[1].Split(',');
+				_v2 = _linked[1].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_sp.DPos = _position;
 			}
 			
 			if (_name == "RopeCage")
 			{
-				RCMain _rc = _c.GetComponent<RCMain>();
-				_v2 = p2[0].Split(',');
+				RCMain _rc = obj.GetComponent<RCMain>();
+				_v2 = _linked[0].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_rc.PPos = _position;
-				_v2 = p2[1].Split(',');
+				_v2 = _linked[1].Split(',');
 				_position = new Vector3(float.Parse(_v2[0], CultureInfo.InvariantCulture),float.Parse(_v2[1], CultureInfo.InvariantCulture),0);
 				_rc.DPos = _position;
 			}
