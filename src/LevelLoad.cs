@@ -90,7 +90,8 @@ public class LevelLoad : MonoBehaviour
 			Destroy(obj.GetComponent<BoxCollider2D>());
 		}
 		
-		// addEditorObject is false only for [T] lines. Their parts get EditorTriggerObject below instead.
+		// addEditorObject is false only for [T] lines. Their parts get EditorTriggerObject below
+		// instead.
 		if (IsEditor == true && addEditorObject == true)
 		{
 			obj.AddComponent<EditorObject>();
